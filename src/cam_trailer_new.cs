@@ -1,0 +1,42 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class cam_trailer_new : MonoBehaviour
+{
+    public GameObject star_ship;
+    public bool cam_tra;
+    public bool cam_upwards;
+    void Start()
+    {
+        cam_tra = false;
+        cam_upwards = false;
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (cam_tra == false)
+        {
+            transform.Translate(0, 0, 0.01f);
+        }
+        if (transform.position.z >= -9f)
+        {
+            transform.position = new Vector3(transform.position.x, transform.position.y, -9f);
+            cam_tra = true;
+            if (cam_upwards == false)
+            StartCoroutine(WaitAndPrintlllz(5.0f));
+        }
+
+        Debug.Log(transform.eulerAngles.x);
+    }
+
+    IEnumerator WaitAndPrintlllz(float waitTimelllz)
+    {
+        yield return new WaitForSeconds(waitTimelllz);
+        cam_upwards = true;
+        transform.Rotate(-0.1f, 0f, 0f);
+
+    }
+}

@@ -1,0 +1,31 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class camera_trailer : MonoBehaviour
+{
+    public bool cam_move_tra;
+    void Start()
+    {
+        cam_move_tra = false;
+        StartCoroutine(WaitAndPrintlllz(5.0f));
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (cam_move_tra == true)
+        {
+            transform.Translate(0, 0.1f, 0);
+        }
+
+    }
+
+    IEnumerator WaitAndPrintlllz(float waitTimelllz)
+    {
+        yield return new WaitForSeconds(waitTimelllz);
+
+        cam_move_tra = true;
+
+    }
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class chang_ma1 : MonoBehaviour
+{
+
+    public Material[] materials;
+    public GameObject[] cubes;
+
+    public bool mouseclick;
+    void Start()
+    {
+        cubes = GameObject.FindGameObjectsWithTag("base");
+        mouseclick = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (Input.GetMouseButtonDown(0) && mouseclick == false)
+        {
+            cangeclimate();
+        }
+        else if (Input.GetMouseButtonDown(0) && mouseclick == true)
+        {
+
+            change_climate();
+        }
+    }
+
+
+    void cangeclimate()
+    {
+        for (int i = 0; i < cubes.Length; i++)
+        {
+            cubes[i].gameObject.GetComponent<Renderer>().material = materials[0];
+            mouseclick = true;
+        }
+
+
+    }
+
+    void change_climate()
+    {
+        for (int i = 0; i < cubes.Length; i++)
+        {
+            cubes[i].gameObject.GetComponent<Renderer>().material = materials[1];
+            mouseclick = false;
+        }
+
+
+    }
+
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class cloud_running : MonoBehaviour
+{
+
+    public GameObject cloud_run;
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        cloud_run.gameObject.transform.Translate(0f, -0.3f, 0f);
+
+        if(cloud_run.gameObject.transform.position.y <= 0)
+        {
+            cloud_run.gameObject.SetActive(false);
+        }
+
+    }
+}
