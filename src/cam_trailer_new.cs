@@ -19,14 +19,14 @@ public class cam_trailer_new : MonoBehaviour
     {
         if (cam_tra == false)
         {
-            transform.Translate(0, 0, 0.01f);
+            transform.Translate(0, 0, 0.6f * Time.deltaTime);
         }
         if (transform.position.z >= -9f)
         {
             transform.position = new Vector3(transform.position.x, transform.position.y, -9f);
-            cam_tra = true;
-            if (cam_upwards == false)
+            if (cam_tra == false)
             StartCoroutine(WaitAndPrintlllz(5.0f));
+            cam_tra = true;
         }
 
         Debug.Log(transform.eulerAngles.x);

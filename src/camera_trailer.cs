@@ -16,7 +16,7 @@ public class camera_trailer : MonoBehaviour
     {
         if (cam_move_tra == true)
         {
-            transform.Translate(0, 0.1f, 0);
+            transform.Translate(0, 6f * Time.deltaTime, 0);
         }
 
     }

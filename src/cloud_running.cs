@@ -12,7 +12,7 @@ public class cloud_running : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        cloud_run.gameObject.transform.Translate(0f, -0.3f, 0f);
+        cloud_run.gameObject.transform.Translate(0f, -18f * Time.deltaTime, 0f);
 
         if(cloud_run.gameObject.transform.position.y <= 0)
         {

@@ -87,6 +87,7 @@ public class ScriptTests
             Assert.InRange(2 - camera.transform.position.y, 0.01f, gapY - 0.01f);
             gapX = 3 - camera.transform.position.x;
             gapY = 2 - camera.transform.position.y;
+            Assert.Equal(-10f, camera.transform.position.z);
         }
     }
 
@@ -129,6 +130,9 @@ public class ScriptTests
         Run(20);
         Assert.InRange(camera.transform.eulerAngles.x, 350f, 359.95f);
         Assert.Equal(-9f, camera.transform.position.z);
+        // It tilts once: the wait is started once, not on every frame at the stop.
+        Run(600);
+        Assert.Equal(359.9f, camera.transform.eulerAngles.x, 2);
     }
 
     [Fact]
