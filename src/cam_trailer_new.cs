@@ -25,16 +25,16 @@ public class cam_trailer_new : MonoBehaviour
         {
             transform.position = new Vector3(transform.position.x, transform.position.y, -9f);
             if (cam_tra == false)
-            StartCoroutine(WaitAndPrintlllz(5.0f));
+            StartCoroutine(WaitAndTiltUp(5.0f));
             cam_tra = true;
         }
 
         Debug.Log(transform.eulerAngles.x);
     }
 
-    IEnumerator WaitAndPrintlllz(float waitTimelllz)
+    IEnumerator WaitAndTiltUp(float waitTime)
     {
-        yield return new WaitForSeconds(waitTimelllz);
+        yield return new WaitForSeconds(waitTime);
         cam_upwards = true;
         transform.Rotate(-0.1f, 0f, 0f);
 

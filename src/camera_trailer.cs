@@ -8,7 +8,7 @@ public class camera_trailer : MonoBehaviour
     void Start()
     {
         cam_move_tra = false;
-        StartCoroutine(WaitAndPrintlllz(5.0f));
+        StartCoroutine(WaitAndStartMoving(5.0f));
     }
 
     // Update is called once per frame
@@ -21,9 +21,9 @@ public class camera_trailer : MonoBehaviour
 
     }
 
-    IEnumerator WaitAndPrintlllz(float waitTimelllz)
+    IEnumerator WaitAndStartMoving(float waitTime)
     {
-        yield return new WaitForSeconds(waitTimelllz);
+        yield return new WaitForSeconds(waitTime);
 
         cam_move_tra = true;
 
