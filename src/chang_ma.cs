@@ -32,7 +32,7 @@ public class chang_ma : MonoBehaviour
     {
         for (int i = 0; i < cubes.Length; i++)
         {
-            cubes[i].gameObject.GetComponent<Renderer>().material = materials[0];
+            cubes[i].GetComponent<Renderer>().material = materials[0];
             mouseclick = true;
         }
 
@@ -43,7 +43,7 @@ public class chang_ma : MonoBehaviour
     {
         for (int i = 0; i < cubes.Length; i++)
         {
-            cubes[i].gameObject.GetComponent<Renderer>().material = materials[1];
+            cubes[i].GetComponent<Renderer>().material = materials[1];
             mouseclick = false;
         }
 

@@ -33,7 +33,7 @@ public class chang_ma1 : MonoBehaviour
     {
         for (int i = 0; i < cubes.Length; i++)
         {
-            cubes[i].gameObject.GetComponent<Renderer>().material = materials[0];
+            cubes[i].GetComponent<Renderer>().material = materials[0];
             mouseclick = true;
         }
 
@@ -44,7 +44,7 @@ public class chang_ma1 : MonoBehaviour
     {
         for (int i = 0; i < cubes.Length; i++)
         {
-            cubes[i].gameObject.GetComponent<Renderer>().material = materials[1];
+            cubes[i].GetComponent<Renderer>().material = materials[1];
             mouseclick = false;
         }
 

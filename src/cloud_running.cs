@@ -12,11 +12,11 @@ public class cloud_running : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        cloud_run.gameObject.transform.Translate(0f, -18f * Time.deltaTime, 0f);
+        cloud_run.transform.Translate(0f, -18f * Time.deltaTime, 0f);
 
-        if(cloud_run.gameObject.transform.position.y <= 0)
+        if(cloud_run.transform.position.y <= 0)
         {
-            cloud_run.gameObject.SetActive(false);
+            cloud_run.SetActive(false);
         }
 
     }
