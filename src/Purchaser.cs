@@ -112,7 +112,6 @@ public class Purchaser : MonoBehaviour, IStoreListener
     private static IStoreController m_StoreController;
     private static IExtensionProvider m_StoreExtensionProvider;
 
-    private static Action<bool> kf;
 
 
     void Start()
